@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Takes the address of the value that Expression produces.
+	/// </summary>
+	public interface IAddressOfExpression : IExpression
+	{
+		IExpression Expression { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// A constant; Value holds the boxed value.
+	/// </summary>
+	public interface ILiteralExpression : IExpression
+	{
+		object Value { get; set; }
+	}
+}

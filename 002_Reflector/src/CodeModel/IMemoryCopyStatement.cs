@@ -1,0 +1,12 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Copies Length bytes from Source to Destination.
+	/// </summary>
+	public interface IMemoryCopyStatement : IStatement
+	{
+		IExpression Destination { get; set; }
+		IExpression Source { get; set; }
+		IExpression Length { get; set; }
+	}
+}
