@@ -327,7 +327,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                 public int Inflate(byte[] buffer, int offset, int count)
                 {
                         if (count < 0)
-                                throw new ArgumentOutOfRangeException(global::ᐇ.ᐁ("ᓕᓎᓗᓐᓝᓑ"));
+                                throw new ArgumentOutOfRangeException(Reflector.Text.EncodedStrings.Decode("ᓕᓎᓗᓐᓝᓑ"));
 
                         // A zero-length call still advances decoding without copying anything out.
                         if (count == 0)
@@ -802,7 +802,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                 public int CopyBytes(byte[] output, int offset, int length)
                 {
                         if (length < 0)
-                                throw new ArgumentOutOfRangeException(global::ᐇ.ᐁ("ᓕᓎᓗᓐᓝᓑ"));
+                                throw new ArgumentOutOfRangeException(Reflector.Text.EncodedStrings.Decode("ᓕᓎᓗᓐᓝᓑ"));
 
                         if ((this.bitsInBuffer & 7) != 0)
                                 throw new InvalidOperationException();
@@ -847,10 +847,10 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
 
                         int end = offset + count;
                         if ((offset < 0) || (offset > end))
-                                throw new ArgumentOutOfRangeException(global::ᐇ.ᐁ("ᓘᓏᓏᓜᓎᓝ"));
+                                throw new ArgumentOutOfRangeException(Reflector.Text.EncodedStrings.Decode("ᓘᓏᓏᓜᓎᓝ"));
 
                         if (end > buffer.Length)
-                                throw new ArgumentOutOfRangeException(global::ᐇ.ᐁ("ᓎᓗᓍ"));
+                                throw new ArgumentOutOfRangeException(Reflector.Text.EncodedStrings.Decode("ᓎᓗᓍ"));
 
                         // An odd byte goes into the bit buffer now, so PeekBits can keep reading
                         // in pairs.
