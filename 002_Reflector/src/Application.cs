@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Security;
+using System.Security.Permissions;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -20,10 +21,10 @@ namespace Reflector
 		{
 			this.assembly = this.GetType().Assembly;
 
-			// When this assembly already defines the type, it is used directly and no package is
-			// unpacked.
+			// When this assembly defines a hosted type of that name other than this loader, it is
+			// used directly and no package is unpacked; the loader itself is never hosted.
 			Type type = this.assembly.GetType("Reflector.Application");
-			if (type == null)
+			if ((type == null) || (type == typeof(Application)))
 			{
 				// Registered before loading, so later requests for the package assembly by name
 				// resolve to the one loaded here.
@@ -35,8 +36,8 @@ namespace Reflector
 					byte[] bytes = new byte[length];
 					stream.Read(bytes, 0, length);
 					bytes = Crypt(bytes);
-					Zip.ZipInputStream s = new Zip.ZipInputStream(new MemoryStream(bytes));
-					Zip.ZipEntry theEntry = s.GetNextEntry() as Zip.ZipEntry;
+					ZipEntryEnumerator s = new ZipEntryEnumerator(new MemoryStream(bytes));
+					ZipEntry theEntry = s.MoveNext() ? s.Current as ZipEntry : null;
 					// Only the first entry's name is used, passed to Assembly.Load as an assembly
 					// name.
 					this.assembly = Assembly.Load(theEntry.Name);

@@ -1,0 +1,52 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Reflector.Tests
+{
+	public class StartTests
+	{
+		internal static readonly string BinFolder = Path.GetDirectoryName(typeof(Reflector.Application).Assembly.Location);
+
+		[Fact]
+		public void LoaderCreatedAsMainDoesHostsTheApplicationFromApplicationResources()
+		{
+			using (Reflector.Application application = new Reflector.Application(null))
+			{
+				Assert.NotNull(application.GetService(typeof(ICommandBarManager)));
+			}
+		}
+
+		[Fact]
+		public void ReflectorCmdRelaysReflectorsErrorAndExitCode()
+		{
+			Process reflector = Start("Reflector.exe", "");
+			string reflectorError = reflector.StandardError.ReadToEnd();
+			reflector.WaitForExit();
+
+			Process command = Start("ReflectorCmd.exe", "a b");
+			string output = command.StandardOutput.ReadToEnd();
+			string error = command.StandardError.ReadToEnd();
+			command.WaitForExit();
+
+			Assert.NotEqual(0, reflector.ExitCode);
+			Assert.Equal(reflector.ExitCode, command.ExitCode);
+			Assert.StartsWith(".NET Reflector Command Line", output);
+			Assert.Contains(reflectorError.Split('\n')[0].Trim(), error);
+		}
+
+		/// <summary>
+		/// Starts a program of bin/ under Mono with no display, so that Reflector.exe fails.
+		/// </summary>
+		private static Process Start(string program, string arguments)
+		{
+			ProcessStartInfo startInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(BinFolder, program) + "\" " + arguments);
+			startInfo.UseShellExecute = false;
+			startInfo.RedirectStandardOutput = true;
+			startInfo.RedirectStandardError = true;
+			startInfo.EnvironmentVariables.Remove("DISPLAY");
+			return Process.Start(startInfo);
+		}
+	}
+}
