@@ -20,7 +20,7 @@ internal class CodeModelComparison
 			return AreEqual(leftTypeReference, rightTypeReference);
 		}
 		
-		// Arrays match on element type, rank and the lower bound of each dimension, in that order,
+		// Arrays match on element type, rank and the bounds of each dimension, in that order,
 		// stopping at the first difference.
 		IArrayType leftArray = left as IArrayType;
 		IArrayType rightArray = right as IArrayType;
@@ -43,7 +43,7 @@ internal class CodeModelComparison
 				{
 					return false;
 				}
-				if (leftArray.Dimensions[index].UpperBound < rightArray.Dimensions[index].UpperBound)
+				if (leftArray.Dimensions[index].UpperBound != rightArray.Dimensions[index].UpperBound)
 				{
 					return false;
 				}

@@ -31,13 +31,13 @@ namespace Reflector {
 				bool result = false;
 
 				if (this.AddMethod != null) {
-					result |= this.AddMethod.IsStatic;
+					result |= this.AddMethod.Static;
 				}
 				if (this.RemoveMethod != null) {
-					result |= this.RemoveMethod.IsStatic;
+					result |= this.RemoveMethod.Static;
 				}
 				if (this.InvokeMethod != null) {
-					result |= this.InvokeMethod.IsStatic;
+					result |= this.InvokeMethod.Static;
 				}
 				return result;
 			}

@@ -60,10 +60,11 @@ namespace Reflector
 						}
 						writer.Write(parameters[i].ParameterType.ToString());
 					}
-					// Variable-argument methods get ", ..." after the fixed parameters.
+					// Variable-argument methods get "..." after the fixed parameters, behind ", " when
+					// there are any.
 					if (this.methodReference.CallingConvention == MethodCallingConvention.VariableArguments)
 					{
-						writer.Write(", ...");
+						writer.Write((parameters.Count > 0) ? ", ..." : "...");
 					}
 					writer.Write(")");
 					// Constructors show no return type, e.g. ".ctor(string)".

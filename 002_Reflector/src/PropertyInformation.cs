@@ -87,8 +87,8 @@ namespace Reflector
 				IMethodDeclaration setMethod = this.SetMethod;
 				IMethodDeclaration getMethod = this.GetMethod;
 				bool result = false;
-				result |= ((setMethod != null) && setMethod.IsStatic);
-				result |= ((getMethod != null) && getMethod.IsStatic);
+				result |= ((setMethod != null) && setMethod.Static);
+				result |= ((getMethod != null) && getMethod.Static);
 				return result;
 			}
 		}

@@ -240,7 +240,7 @@ namespace Reflector
 						return false;
 					}
 
-					return declaration.IsInterface;
+					return declaration.Interface;
 				}
 				return false;
 			}
@@ -463,7 +463,7 @@ namespace Reflector
 		/// Nested types defer to their outermost type. A module owner is resolved and its assembly
 		/// returned, and any other owner throws.
 		/// </summary>
-		public CodeModel.IAssemblyName AssemblyName
+		public CodeModel.IAssemblyReference AssemblyName
 		{
 			get
 			{
@@ -477,14 +477,14 @@ namespace Reflector
 						return information.AssemblyName;
 					}
 
-					CodeModel.IModuleName moduleName = typeReference.Owner as CodeModel.IModuleName;
+					CodeModel.IModuleReference moduleName = typeReference.Owner as CodeModel.IModuleReference;
 					if (moduleName != null)
 					{
 						CodeModel.IModule module = moduleName.Resolve();
 						return module.Assembly;
 					}
 
-					CodeModel.IAssemblyName assemblyName = typeReference.Owner as CodeModel.IAssemblyName;
+					CodeModel.IAssemblyReference assemblyName = typeReference.Owner as CodeModel.IAssemblyReference;
 					if (assemblyName != null)
 					{
 						return assemblyName;

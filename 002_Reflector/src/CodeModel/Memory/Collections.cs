@@ -395,7 +395,7 @@ namespace Reflector.CodeModel.Memory
 			
 			IType value = obj as IType;
 			
-			return value == null ? false : ReflectionHelper.TypeEquals(this, value);
+			return value == null ? false : CodeModelComparison.AreEqual(this, value);
 		}
 
 		public int CompareTo(object obj)
@@ -403,12 +403,12 @@ namespace Reflector.CodeModel.Memory
 			// Null and non-array objects get -1, so this instance sorts before them.
 			IArrayType value = obj as IArrayType;
 			
-			return value == null ? -1 : ReflectionHelper.CompareArrayTypes(this, value);
+			return value == null ? -1 : CodeModelComparison.CompareArrayTypes(this, value);
 		}
 
 		public override string ToString()
 		{
-			return ReflectionHelper.GetArrayTypeName(this);
+			return CodeModelComparison.GetArrayTypeText(this);
 		}
 	}
 
@@ -697,7 +697,7 @@ namespace Reflector.CodeModel.Memory
 					return this.assemblyManager.Comparer.Equals(this, value);
 				}
 
-				return ReflectionHelper.AssemblyEquals(this, value);
+				return CodeModelComparison.AreEqual(this, value);
 			}
 
 			return false;
@@ -714,7 +714,7 @@ namespace Reflector.CodeModel.Memory
 		
 		public override string ToString()
 		{
-			return ReflectionHelper.EncodeAssemblyFullName(this);
+			return CodeModelComparison.GetAssemblyName(this);
 		}
 
 		/// <summary>
@@ -726,7 +726,7 @@ namespace Reflector.CodeModel.Memory
 			
 			if(assembly != null)
 			{
-				return ReflectionHelper.CompareAssemblies(this, assembly);
+				return CodeModelComparison.CompareAssemblies(this, assembly);
 			}
 			
 			throw new ArgumentException("Param_MustBeValidType", "assembly");

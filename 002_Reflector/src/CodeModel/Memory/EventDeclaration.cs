@@ -159,7 +159,7 @@ namespace Reflector.CodeModel.Memory
 			if ( eventReference == null ) {
 				return ( false );
 			}
-			return ( IEventReference_Methods.Equals ( this, eventReference ) );
+			return ( CodeModelComparison.AreEqual ( this, eventReference ) );
 		}
 
 		/// <summary>
@@ -192,7 +192,7 @@ namespace Reflector.CodeModel.Memory
 			}
 			IEventReference eventReference = obj as IEventReference;
 			if ( eventReference != null ) {
-				return ( IEventReference_Methods.CompareTo ( this, eventReference ) );
+				return ( CodeModelComparison.CompareEvents ( this, eventReference ) );
 			}
 			// Anything that is not an IEventReference, null included, throws instead of being
 			// ordered.

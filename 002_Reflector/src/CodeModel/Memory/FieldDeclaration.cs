@@ -188,7 +188,7 @@ namespace Reflector.CodeModel.Memory
 			if ( fieldReference == null ) {
 				return ( false );
 			}
-			return ( IFieldReference_Methods.Equals ( this, fieldReference ) );
+			return ( CodeModelComparison.AreEqual ( this, fieldReference ) );
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace Reflector.CodeModel.Memory
 			// null included, throws NotSupportedException.
 			IFieldReference fieldReference = obj as IFieldReference;
 			if ( fieldReference != null ) {
-				return ( IFieldReference_Methods.CompareTo ( this, fieldReference ) );
+				return ( CodeModelComparison.CompareFields ( this, fieldReference ) );
 			}
 			throw new System.NotSupportedException ();
 		}

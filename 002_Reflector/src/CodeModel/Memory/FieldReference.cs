@@ -85,7 +85,7 @@ namespace Reflector.CodeModel.Memory
 			if ( fieldReference == null ) {
 				return ( false );
 			}
-			return ( IFieldReference_Methods.Equals ( this, fieldReference ) );
+			return ( CodeModelComparison.AreEqual ( this, fieldReference ) );
 		}
 
 		/// <summary>
@@ -117,7 +117,7 @@ namespace Reflector.CodeModel.Memory
 			// Any non-IFieldReference argument, null included, throws NotSupportedException.
 			IFieldReference fieldReference = obj as IFieldReference;
 			if ( fieldReference != null ) {
-				return ( IFieldReference_Methods.CompareTo ( this, fieldReference ) );
+				return ( CodeModelComparison.CompareFields ( this, fieldReference ) );
 			}
 			throw new System.NotSupportedException ();
 		}

@@ -40,7 +40,7 @@ namespace Reflector.CodeModel.Memory
             if (this == obj) return true;
 
             IType type = obj as IType;
-            return (type != null) && TypeHelper.AreEqual(this, type);
+            return (type != null) && CodeModelComparison.AreEqual(this, type);
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace Reflector.CodeModel.Memory
             // those of Helper.AreEqual.
             if (this == obj) return true;
             IMethodReference other = obj as IMethodReference;
-            return other != null && Helper.AreEqual(this, other);
+            return other != null && CodeModelComparison.AreEqual(this, other);
         }
 
         public override int GetHashCode()
@@ -213,7 +213,7 @@ namespace Reflector.CodeModel.Memory
 
         public override string ToString()
         {
-            return Helper.Format(this);
+            return CodeModelComparison.GetMethodText(this);
         }
 
         public int CompareTo(object obj)
@@ -224,7 +224,7 @@ namespace Reflector.CodeModel.Memory
             IMethodReference other = obj as IMethodReference;
             if (other != null)
             {
-                return Helper.Compare(this, other);
+                return CodeModelComparison.CompareMethods(this, other);
             }
             throw new NotSupportedException();
         }

@@ -1,7 +1,6 @@
 using System;
 using Reflector.Text;
 using System.Globalization;
-using Reflector.CodeModel.Helpers;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -52,7 +51,7 @@ namespace Reflector.CodeModel.Memory
 			IMethodReference that = obj as IMethodReference;
 			if (that != null)
 			{
-				if (!MethodRule.Satisfy(this, that))
+				if (!CodeModelComparison.AreEqual(this, that))
 					return false;
 				// Runs only after the shared signature rule passes. Arguments are then compared
 				// position by position, up to this instance's argument count.
@@ -136,7 +135,7 @@ namespace Reflector.CodeModel.Memory
 				{
 					IParameterDeclaration parameter = new ParameterDeclaration();
 					parameter.Name = this.genericMethod.Parameters[i].Name;
-					parameter.ParameterType = Resolver.Resolve(this.genericMethod.Parameters[i].ParameterType, this.DeclaringType as ITypeReference, this);
+					parameter.ParameterType = GenericTypeResolver.Resolve(this.genericMethod.Parameters[i].ParameterType, this.DeclaringType as ITypeReference, this);
 					parameter.DefaultValue = this.genericMethod.Parameters[i].DefaultValue;
 					parameter.Attributes.AddRange(this.genericMethod.Parameters[i].Attributes);
 					parameters.Add(parameter);

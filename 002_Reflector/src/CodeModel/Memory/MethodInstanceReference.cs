@@ -1,7 +1,6 @@
 using System;
 using Reflector.Text;
 using System.Globalization;
-using Reflector.CodeModel.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace Reflector.CodeModel.Memory
@@ -80,7 +79,7 @@ namespace Reflector.CodeModel.Memory
 			{
 				IMethodReturnType returnType = new MethodReturnType();
 				returnType.Attributes.AddRange(this.genericMethod.ReturnType.Attributes);
-				returnType.Type = Resolver.Resolve(this.genericMethod.ReturnType.Type, this.DeclaringType as ITypeReference, this);
+				returnType.Type = GenericTypeResolver.Resolve(this.genericMethod.ReturnType.Type, this.DeclaringType as ITypeReference, this);
 				return returnType;
 			}
 			set { throw new NotSupportedException(); }
@@ -94,7 +93,7 @@ namespace Reflector.CodeModel.Memory
 				{
 					IParameterDeclaration parameter = new ParameterDeclaration();
 					parameter.Name = this.genericMethod.Parameters[i].Name;
-					parameter.ParameterType = Resolver.Resolve(this.genericMethod.Parameters[i].ParameterType, this.DeclaringType as ITypeReference, this);
+					parameter.ParameterType = GenericTypeResolver.Resolve(this.genericMethod.Parameters[i].ParameterType, this.DeclaringType as ITypeReference, this);
 					parameter.DefaultValue = this.genericMethod.Parameters[i].DefaultValue;
 					parameter.Attributes.AddRange(this.genericMethod.Parameters[i].Attributes);
 					parameters.Add(parameter);
@@ -144,7 +143,7 @@ namespace Reflector.CodeModel.Memory
 			IMethodReference that = obj as IMethodReference;
 			if (that != null)
 			{
-				if (!MethodRule.Satisfy(this, that))
+				if (!CodeModelComparison.AreEqual(this, that))
 					return false;
 				for (int i = 0; i < this.GenericArguments.Count; i++)
 					if (!this.GenericArguments[i].Equals(((IGenericArgumentProvider)that).GenericArguments[i]))

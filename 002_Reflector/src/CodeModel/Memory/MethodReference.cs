@@ -1,6 +1,5 @@
 using System;
 using Reflector.Text;
-using Reflector.CodeModel.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace Reflector.CodeModel.Memory
@@ -51,7 +50,7 @@ namespace Reflector.CodeModel.Memory
 				for (int i = 0; i < methodDeclarations.Count; i++)
 				{
 					IMethodDeclaration candidate = methodDeclarations[i];
-					if (MethodRule.Match(this, candidate))
+					if (CodeModelComparison.MethodSignatureEquals(this, candidate))
 					{
 						// Cached weakly; once the declaration is collected, the next call searches
 						// again.
@@ -179,7 +178,7 @@ namespace Reflector.CodeModel.Memory
 				return true;
 			IMethodReference that = obj as IMethodReference;
 			if (that != null)
-				return MethodRule.Satisfy(this, that);
+				return CodeModelComparison.AreEqual(this, that);
 			return false;
 		}
 		public override int GetHashCode()
@@ -197,7 +196,7 @@ namespace Reflector.CodeModel.Memory
 
 			IMethodReference that = obj as IMethodReference;
 			if (that != null)
-				return MethodRule.Compare(this, that);
+				return CodeModelComparison.CompareMethods(this, that);
 
 			throw new NotSupportedException();
 		}

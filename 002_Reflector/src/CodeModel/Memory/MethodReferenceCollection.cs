@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Reflector.Text;
-using Reflector.CodeModel.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace Reflector.CodeModel.Memory

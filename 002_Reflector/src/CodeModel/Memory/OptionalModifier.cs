@@ -47,7 +47,7 @@ namespace Reflector.CodeModel.Memory
         {
             // Any IType is accepted, and the structural comparison is left to Helper.AreEqual.
             IType other = obj as IType;
-            return (other != null) && Helper.AreEqual(this, other);
+            return (other != null) && CodeModelComparison.AreEqual(this, other);
         }
         #endregion
 

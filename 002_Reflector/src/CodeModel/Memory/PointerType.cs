@@ -33,7 +33,7 @@ namespace Reflector.CodeModel.Memory
         public override bool Equals(object obj)
         {
             IType other = obj as IType;
-            return (other != null) && Helper.AreEqual(this, other);
+            return (other != null) && CodeModelComparison.AreEqual(this, other);
         }
         #endregion
 

@@ -141,7 +141,7 @@ namespace Reflector.CodeModel.Memory
         {
             if (object.ReferenceEquals(this, obj)) return true;
             IPropertyReference property = obj as IPropertyReference;
-            return (property != null) && Helper.AreEqual(this, property);
+            return (property != null) && CodeModelComparison.AreEqual(this, property);
         }
         #endregion
 
@@ -173,7 +173,7 @@ namespace Reflector.CodeModel.Memory
             IPropertyReference other = obj as IPropertyReference;
             if (other != null)
             {
-                return Helper.Compare(this, other);
+                return CodeModelComparison.CompareProperties(this, other);
             }
             throw new NotSupportedException();
         }

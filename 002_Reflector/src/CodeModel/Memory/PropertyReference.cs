@@ -18,7 +18,7 @@ namespace Reflector.CodeModel.Memory
         public override bool Equals(object obj)
         {
             IPropertyReference property = obj as IPropertyReference;
-            return (property != null) && Helper.AreEqual(this, property);
+            return (property != null) && CodeModelComparison.AreEqual(this, property);
         }
         #endregion
 
@@ -49,7 +49,7 @@ namespace Reflector.CodeModel.Memory
             IPropertyReference other = obj as IPropertyReference;
             if (other != null)
             {
-                return Helper.Compare(this, other);
+                return CodeModelComparison.CompareProperties(this, other);
             }
             throw new NotSupportedException();
         }

@@ -25,7 +25,7 @@ namespace Reflector.CodeModel.Memory
 		public override bool Equals(object obj)
 		{
 			IType type = obj as IType;
-			return type != null && TypeEquality.AreEqual(this, type);
+			return type != null && CodeModelComparison.AreEqual(this, type);
 		}
 
 		public override int GetHashCode()

@@ -201,7 +201,7 @@ namespace Reflector.CodeModel.Memory
 			if (typeRef != null)
 			{
 				// Any non-ITypeReference argument, including null, sorts as -1.
-				return CodeService.CompareTypes(this, typeRef);
+				return CodeModelComparison.CompareTypes(this, typeRef);
 			}
 			return -1;
 		}
@@ -212,7 +212,7 @@ namespace Reflector.CodeModel.Memory
 			IType type = obj as IType;
 			// Accepts any IType, so a declaration can equal another kind of type if
 			// CodeService.EqualTypes says so.
-			return (type != null) && CodeService.EqualTypes(this, type);
+			return (type != null) && CodeModelComparison.AreEqual(this, type);
 		}
 		public override int GetHashCode()
 		{

@@ -18,14 +18,14 @@ namespace Reflector.CodeModel.Memory
 			{
 				// Comparison and equality go through TypeInstanceReference, so an instance
 				// compares the same way as a reference to it.
-				return TypeInstanceReference.CompareTypes(this, typeRef);
+				return TypeInstanceReference.Compare(this, typeRef);
 			}
 			return -1;
 		}
 		public override bool Equals(object obj)
 		{
 			ITypeReference type = obj as ITypeReference;
-			return (type != null) && TypeInstanceReference.EqualTypes(this, type);
+			return (type != null) && TypeInstanceReference.AreEqual(this, type);
 		}
 		public override int GetHashCode()
 		{

@@ -117,7 +117,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		internal static bool AreEqual(ITypeReference a, ITypeReference b) {
-			if (!TypeHelper.AreEqual(a, b))
+			if (!CodeModelComparison.AreEqual(a, b))
 				return false;
 			if (a.GenericArguments.Count != b.GenericArguments.Count)
 				return false;

@@ -14,7 +14,7 @@ namespace Reflector.CodeModel.Memory
 		/// </summary>
 		public ITypeDeclaration Resolve() {
 			if ((this.reference == null) || !this.reference.IsAlive) {
-				object reference = TypeHelper.Resolve(this);
+				object reference = CodeModelComparison.ResolveType(this);
 				if (reference == null)
 					return null;
 				this.reference = new WeakReference(reference);
@@ -52,12 +52,12 @@ namespace Reflector.CodeModel.Memory
 
 		public int CompareTo(object obj) {
 			ITypeReference that = obj as ITypeReference;
-			return (that != null) ? TypeHelper.Compare(this, that) : -1;
+			return (that != null) ? CodeModelComparison.CompareTypes(this, that) : -1;
 		}
 
 		public override bool Equals(object obj) {
 			IType that = obj as IType;
-			return (that != null) && TypeHelper.AreEqual(this, that);
+			return (that != null) && CodeModelComparison.AreEqual(this, that);
 		}
 
 		/// <summary>

@@ -1,0 +1,9 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Leaves the innermost loop or switch.
+	/// </summary>
+	public interface IBreakStatement : IStatement
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// An unmanaged pointer to ElementType.
+	/// </summary>
+	public interface IPointerType : IType
+	{
+		IType ElementType { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// The current instance.
+	/// </summary>
+	public interface IThisReferenceExpression : IExpression
+	{
+	}
+}

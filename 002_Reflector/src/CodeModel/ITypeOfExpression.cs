@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// The runtime type object of Type.
+	/// </summary>
+	public interface ITypeOfExpression : IExpression
+	{
+		IType Type { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Makes a typed reference to Expression.
+	/// </summary>
+	public interface ITypedReferenceCreateExpression : IExpression
+	{
+		IExpression Expression { get; }
+	}
+}

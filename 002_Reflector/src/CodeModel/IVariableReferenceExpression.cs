@@ -1,0 +1,10 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Reads a local Variable.
+	/// </summary>
+	public interface IVariableReferenceExpression : IExpression
+	{
+		IVariableReference Variable { get; }
+	}
+}

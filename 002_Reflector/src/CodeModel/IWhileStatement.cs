@@ -1,0 +1,11 @@
+namespace Reflector.CodeModel
+{
+	/// <summary>
+	/// Runs Body while Condition holds.
+	/// </summary>
+	public interface IWhileStatement : IStatement
+	{
+		IExpression Condition { get; }
+		IBlockStatement Body { get; }
+	}
+}
