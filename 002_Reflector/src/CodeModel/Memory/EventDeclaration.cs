@@ -154,7 +154,7 @@ namespace Reflector.CodeModel.Memory
 				return ( true );
 			}
 			// Any IEventReference can compare equal, not only another EventDeclaration. The rules
-			// live in IEventReference_Methods.
+			// live in CodeModelComparison.
 			IEventReference eventReference = obj as IEventReference;
 			if ( eventReference == null ) {
 				return ( false );

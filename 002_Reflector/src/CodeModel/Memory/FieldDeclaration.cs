@@ -183,7 +183,7 @@ namespace Reflector.CodeModel.Memory
 				return ( true );
 			}
 			// Any IFieldReference, such as a FieldReference, can compare equal to this declaration
-			// through IFieldReference_Methods.
+			// through CodeModelComparison.
 			IFieldReference fieldReference = obj as IFieldReference;
 			if ( fieldReference == null ) {
 				return ( false );

@@ -199,7 +199,7 @@ namespace Reflector.CodeModel.Memory
         public override bool Equals(object obj)
         {
             // Compares against any IMethodReference, not only declarations. The matching rules are
-            // those of Helper.AreEqual.
+            // those of CodeModelComparison.AreEqual.
             if (this == obj) return true;
             IMethodReference other = obj as IMethodReference;
             return other != null && CodeModelComparison.AreEqual(this, other);

@@ -123,7 +123,7 @@ namespace Reflector.CodeModel.Memory
 		}
 		/// <summary>
 		/// Rebuilt on every read, so edits to the returned collection are not kept. Each parameter
-		/// type goes through Resolver with the declaring type and this instance, so generic
+		/// type goes through GenericTypeResolver with the declaring type and this instance, so generic
 		/// placeholders become the bound arguments.
 		/// </summary>
 		public IParameterDeclarationCollection Parameters

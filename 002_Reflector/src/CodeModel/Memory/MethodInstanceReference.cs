@@ -71,7 +71,7 @@ namespace Reflector.CodeModel.Memory
 		}
 		/// <summary>
 		/// Built fresh on each read. Return attributes are copied from the generic method, and the
-		/// return type is mapped through Resolver against this instance's arguments.
+		/// return type is mapped through GenericTypeResolver against this instance's arguments.
 		/// </summary>
 		public IMethodReturnType ReturnType
 		{

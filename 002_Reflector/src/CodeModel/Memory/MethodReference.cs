@@ -39,7 +39,7 @@ namespace Reflector.CodeModel.Memory
 				return null;
 
 			// Walks from the declaring type up through its base types. The first candidate
-			// MethodRule.Match accepts wins, so a match on a derived type hides one on a base
+			// CodeModelComparison.MethodSignatureEquals accepts wins, so a match on a derived type hides one on a base
 			// type.
 			do
 			{
@@ -169,7 +169,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		/// <summary>
-		/// Equality is left entirely to MethodRule.Satisfy; generic arguments are not compared
+		/// Equality is left entirely to CodeModelComparison.AreEqual; generic arguments are not compared
 		/// here, unlike in the instance types.
 		/// </summary>
 		public override bool Equals(object obj)
@@ -187,7 +187,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		/// <summary>
-		/// Orders through MethodRule.Compare; any object that is not a method reference throws.
+		/// Orders through CodeModelComparison.CompareMethods; any object that is not a method reference throws.
 		/// </summary>
 		public int CompareTo(object obj)
 		{

@@ -45,7 +45,7 @@ namespace Reflector.CodeModel.Memory
         #region Equals
         public override bool Equals(object obj)
         {
-            // Any IType is accepted, and the structural comparison is left to Helper.AreEqual.
+            // Any IType is accepted, and the structural comparison is left to CodeModelComparison.AreEqual.
             IType other = obj as IType;
             return (other != null) && CodeModelComparison.AreEqual(this, other);
         }

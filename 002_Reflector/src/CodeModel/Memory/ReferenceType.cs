@@ -19,7 +19,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		/// <summary>
-		/// Equality for any IType is left to TypeEquality, so the comparison rules are kept there
+		/// Equality for any IType is left to CodeModelComparison, so the comparison rules are kept there
 		/// rather than here.
 		/// </summary>
 		public override bool Equals(object obj)

@@ -42,7 +42,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		/// <summary>
-		/// As with ReferenceType, equality for any IType is left to TypeEquality.
+		/// As with ReferenceType, equality for any IType is left to CodeModelComparison.
 		/// </summary>
 		public override bool Equals(object obj)
 		{

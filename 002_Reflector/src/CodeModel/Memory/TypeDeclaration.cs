@@ -211,7 +211,7 @@ namespace Reflector.CodeModel.Memory
 		{
 			IType type = obj as IType;
 			// Accepts any IType, so a declaration can equal another kind of type if
-			// CodeService.EqualTypes says so.
+			// CodeModelComparison.AreEqual says so.
 			return (type != null) && CodeModelComparison.AreEqual(this, type);
 		}
 		public override int GetHashCode()

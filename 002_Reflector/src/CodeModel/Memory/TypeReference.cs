@@ -9,7 +9,7 @@ namespace Reflector.CodeModel.Memory
 	public class TypeReference : ITypeReference
 	{
 		/// <summary>
-		/// Caches the declaration found by TypeHelper weakly and looks it up again after
+		/// Caches the declaration found by CodeModelComparison weakly and looks it up again after
 		/// collection. When lookup fails it returns null and caches nothing.
 		/// </summary>
 		public ITypeDeclaration Resolve() {
