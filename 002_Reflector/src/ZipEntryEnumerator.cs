@@ -138,18 +138,16 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                                         size -= length;
                                 }
 
-                                // Bytes still pending end the loop before this chunk is written,
-                                // so only an entry that fits in a single read keeps its data.
-                                if (compressedSize != 0)
+                                // Each chunk falls through to be written; the pass that reads
+                                // nothing ends the entry, and bytes still pending then mean the
+                                // stream ended early.
+                                if (length == 0)
                                 {
+                                        if (compressedSize != 0)
+                                                throw new InvalidOperationException();
+
                                         finished = true;
-                                        break;
                                 }
-
-                                if (length >= 0)
-                                        break;
-
-                                throw new InvalidOperationException();
                         }
 
                         if (method == 8)
