@@ -54,7 +54,11 @@ namespace Reflector.Diff
 			this.optExportRecurse.Checked = !this.optExportCurrent.Checked;
 
 			DirectoryInfo dir = new DirectoryInfo(Environment.ExpandEnvironmentVariables(@"%SystemRoot%\Microsoft.net\Framework"));
-			foreach (DirectoryInfo directory in dir.GetDirectories("v?.*"))
+			DirectoryInfo[] directories = dir.GetDirectories("v?.*");
+			// The listing order is not guaranteed (Mono gives the file system's order), so the
+			// folders are sorted by name first and "second-to-last" below means the same everywhere.
+			Array.Sort(directories, delegate (DirectoryInfo x, DirectoryInfo y) { return string.CompareOrdinal(x.Name, y.Name); });
+			foreach (DirectoryInfo directory in directories)
 			{
 				// Drops the leading "v", so "v2.0.50727" becomes "2.0.50727".
 				this.cboVersions.Items.Add(directory.Name.Substring(1));

@@ -37,6 +37,7 @@ namespace Reflector
 			this.mainWindow.Controls.Add(menuBar);
 
 			// The services that the add-ins ask for.
+			this.services[typeof(IConfigurationManager)] = new ConfigurationManager();
 		}
 
 		public object GetService(Type serviceType)
