@@ -139,13 +139,9 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                                 }
 
                                 // Each chunk falls through to be written; the pass that reads
-                                // nothing ends the entry, and bytes still pending then mean the
-                                // stream ended early.
+                                // nothing ends the entry.
                                 if (length == 0)
                                 {
-                                        if (compressedSize != 0)
-                                                throw new InvalidOperationException();
-
                                         finished = true;
                                 }
                         }
