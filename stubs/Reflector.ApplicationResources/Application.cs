@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Reflector.CodeModel;
 
 namespace Reflector
 {
@@ -15,6 +16,7 @@ namespace Reflector
 		private ToolStripMenuItem toolsMenu;
 		private TreeView assemblyTree;
 		private Dictionary<Type, object> services = new Dictionary<Type, object>();
+		private List<IPackage> packages = new List<IPackage>();
 
 		public Application(IWindowManager windowManager)
 		{
@@ -37,6 +39,9 @@ namespace Reflector
 			this.mainWindow.Controls.Add(menuBar);
 
 			// The services that the add-ins ask for.
+			this.services[typeof(IAssemblyManager)] = new AssemblyManager(this.assemblyTree);
+			this.services[typeof(IAssemblyBrowser)] = new AssemblyBrowser(this.assemblyTree);
+			this.services[typeof(ICommandBarManager)] = new CommandBarManager(this.toolsMenu);
 			this.services[typeof(IConfigurationManager)] = new ConfigurationManager();
 		}
 
@@ -46,13 +51,40 @@ namespace Reflector
 			return this.services.TryGetValue(serviceType, out service) ? service : null;
 		}
 
+		// The command line is read here, not in the constructor, so that a host created inside
+		// another program (a test runner) leaves that program's arguments alone.
 		public void Run()
 		{
+			string[] arguments = Environment.GetCommandLineArgs();
+			for (int i = 1; i < arguments.Length; i++)
+			{
+				if (arguments[i].StartsWith("/addin:"))
+				{
+					// Each public add-in class of the file is created and loaded with this host.
+					foreach (Type type in System.Reflection.Assembly.LoadFrom(arguments[i].Substring(7)).GetExportedTypes())
+					{
+						if (typeof(IPackage).IsAssignableFrom(type) && !type.IsAbstract)
+						{
+							IPackage package = (IPackage) Activator.CreateInstance(type);
+							package.Load(this);
+							this.packages.Add(package);
+						}
+					}
+				}
+				else
+				{
+					((IAssemblyManager) this.services[typeof(IAssemblyManager)]).LoadFile(arguments[i]);
+				}
+			}
 			System.Windows.Forms.Application.Run(this.mainWindow);
 		}
 
 		public void Dispose()
 		{
+			foreach (IPackage package in this.packages)
+			{
+				package.Unload();
+			}
 			this.mainWindow.Dispose();
 		}
 	}
