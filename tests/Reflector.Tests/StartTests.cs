@@ -33,7 +33,7 @@ namespace Reflector.Tests
 			Assert.NotEqual(0, reflector.ExitCode);
 			Assert.Equal(reflector.ExitCode, command.ExitCode);
 			Assert.StartsWith(".NET Reflector Command Line", output);
-			Assert.Contains(reflectorError.Split('\n')[0].Trim(), error);
+			Assert.Contains(Array.Find(reflectorError.Split('\n'), line => line.StartsWith("System.")), error);
 		}
 
 		/// <summary>
