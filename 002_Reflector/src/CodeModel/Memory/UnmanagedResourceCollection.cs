@@ -5,8 +5,7 @@ namespace Reflector.CodeModel.Memory
 
 	/// <summary>
 	/// Uses the same array-replacing scheme as SwitchCaseCollection: every structural change
-	/// allocates
-	/// a new array, and an enumerator that is already running keeps the old one.
+	/// allocates a new array, and an enumerator that is already running keeps the old one.
 	/// </summary>
 	public class UnmanagedResourceCollection :
 		IUnmanagedResourceCollection
