@@ -176,7 +176,7 @@ namespace Reflector.Tests
 		}
 
 		[Fact]
-		public void MethodInstanceBindsMethodParametersThroughPointersAndReferences()
+		public void MethodInstanceBindsMethodParametersThroughPointersAndReferencesAndResolvesToANamedDeclaration()
 		{
 			Assembly corlib = NewAssembly("mscorlib");
 			MethodDeclaration swap = Method(Ref(corlib, "N", "Util"), "Swap", Ref(corlib, "System", "Void"));
@@ -205,6 +205,30 @@ namespace Reflector.Tests
 			Assert.True(boundByRef is IReferenceType && ((IReferenceType)boundByRef).ElementType.ToString() == "Byte");
 			Assert.True(boundPointer is IPointerType && ((IPointerType)boundPointer).ElementType.ToString() == "Byte");
 			Assert.Same(t, byRef.ElementType);
+
+			Module module = new Module();
+			module.Assembly = corlib;
+			corlib.Modules.Add(module);
+			TypeDeclaration util = new TypeDeclaration();
+			util.Owner = module;
+			util.Namespace = "N";
+			util.Name = "Util";
+			module.Types.Add(util);
+			GenericParameter u = new GenericParameter();
+			u.Name = "T";
+			MethodDeclaration id = Method(util, "Id", u, u);
+			u.Owner = id;
+			id.GenericArguments.Add(u);
+			util.Methods.Add(id);
+			MethodInstanceReference idOfInt = new MethodInstanceReference();
+			idOfInt.GenericMethod = id;
+			idOfInt.DeclaringType = util;
+			idOfInt.GenericArguments.Add(Ref(corlib, "System", "Int32"));
+
+			IMethodDeclaration resolved = idOfInt.Resolve();
+			Assert.Equal("Int32", resolved.Parameters[0].ParameterType.ToString());
+			Assert.Equal("N.Util.Id<Int32>(Int32) : Int32", new MethodInformation(resolved).NameWithDeclaringType);
+			Assert.EndsWith("Int32", resolved.ToString());
 		}
 	}
 }

@@ -118,7 +118,13 @@ namespace Reflector.CodeModel.Memory
 		}
 		public IMethodReturnType ReturnType
 		{
-			get { throw new NotSupportedException(); }
+			get
+			{
+				IMethodReturnType returnType = new MethodReturnType();
+				returnType.Attributes.AddRange(this.genericMethod.ReturnType.Attributes);
+				returnType.Type = GenericTypeResolver.Resolve(this.genericMethod.ReturnType.Type, this.DeclaringType as ITypeReference, this);
+				return returnType;
+			}
 			set { throw new NotSupportedException(); }
 		}
 		/// <summary>
