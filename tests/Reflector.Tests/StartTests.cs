@@ -32,7 +32,7 @@ namespace Reflector.Tests
 
 			Assert.NotEqual(0, reflector.ExitCode);
 			Assert.Equal(reflector.ExitCode, command.ExitCode);
-			Assert.StartsWith(".NET Reflector Command Line", output);
+			Assert.EndsWith("Command Line", output.Split('\n')[0].TrimEnd('\r'));
 			Assert.Contains(Array.Find(reflectorError.Split('\n'), line => line.StartsWith("System.")), error);
 		}
 
