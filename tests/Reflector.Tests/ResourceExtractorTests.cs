@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using System.Windows.Forms;
 using Reflector.CodeModel;
@@ -32,14 +33,14 @@ namespace Reflector.Tests
 		[Fact]
 		public void ExtractWritesTheResourcesIntoTheChosenFolderAndSkipsNamesThatClimbOut()
 		{
-			string folder = HostServicesTests.NewFolder();
+			string folder = NewFolder();
 			string target = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
 			try
 			{
 				using (Reflector.Application application = new Reflector.Application(null))
 				{
 					IAssemblyManager manager = (IAssemblyManager) application.GetService(typeof(IAssemblyManager));
-					IAssembly assembly = manager.LoadFile(HostServicesTests.BuildAssembly(folder, "a.txt", "inside", ".." + Path.DirectorySeparatorChar + "climbs.txt", "outside"));
+					IAssembly assembly = manager.LoadFile(BuildAssembly(folder, "a.txt", "inside", ".." + Path.DirectorySeparatorChar + "climbs.txt", "outside"));
 					new ReflectorResourceExtractor().Load(application);
 					((IAssemblyBrowser) application.GetService(typeof(IAssemblyBrowser))).ActiveItem = assembly;
 
@@ -68,6 +69,28 @@ namespace Reflector.Tests
 
 				Assert.Equal("In order to extract embedded resources, select the root assembly node.", message);
 			}
+		}
+
+		private static string NewFolder()
+		{
+			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+		}
+
+		/// <summary>
+		/// Saves an assembly of a new name, version 1.2.3.4, holding the given resources (name, text, ...).
+		/// </summary>
+		private static string BuildAssembly(string folder, params string[] namesAndTexts)
+		{
+			AssemblyName name = new AssemblyName("Resources" + Guid.NewGuid().ToString("N"));
+			name.Version = new Version(1, 2, 3, 4);
+			AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, folder);
+			ModuleBuilder module = builder.DefineDynamicModule(name.Name, name.Name + ".dll");
+			for (int i = 0; i < namesAndTexts.Length; i += 2)
+			{
+				module.DefineManifestResource(namesAndTexts[i], new MemoryStream(Encoding.UTF8.GetBytes(namesAndTexts[i + 1])), ResourceAttributes.Public);
+			}
+			builder.Save(name.Name + ".dll");
+			return Path.Combine(folder, name.Name + ".dll");
 		}
 
 		private static ICommandBarItemCollection Tools(IServiceProvider host)
