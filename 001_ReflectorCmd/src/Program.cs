@@ -48,8 +48,11 @@ namespace ReflectorCmd
 
 			reflector.Start();
 
+			// Standard error is read alongside standard output, so a tool that fills the error pipe
+			// before closing its output does not leave both processes waiting on each other.
+			System.Threading.Tasks.Task<string> error = reflector.StandardError.ReadToEndAsync();
 			Console.WriteLine(reflector.StandardOutput.ReadToEnd());
-			Console.Error.WriteLine(reflector.StandardError.ReadToEnd());
+			Console.Error.WriteLine(error.Result);
 
 			reflector.WaitForExit();
 			// ExitCode is only readable after the process has exited, hence the wait first.

@@ -36,6 +36,37 @@ namespace Reflector.Tests
 			Assert.Contains(Array.Find(reflectorError.Split('\n'), line => line.StartsWith("System.")), error);
 		}
 
+		[Fact]
+		public void ReflectorCmdRelaysAToolThatFillsTheErrorPipeBeforeItsOutput()
+		{
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+			try
+			{
+				File.Copy(Path.Combine(BinFolder, "ReflectorCmd.exe"), Path.Combine(folder, "ReflectorCmd.exe"));
+				string tool = Path.Combine(folder, "Reflector.exe");
+				File.WriteAllText(tool, "#!/bin/sh\nhead -c 300000 /dev/zero | tr '\\0' x >&2\necho done\nexit 3\n");
+				Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
+
+				Process command = Start(Path.Combine(folder, "ReflectorCmd.exe"), "");
+				System.Threading.Tasks.Task<string> output = command.StandardOutput.ReadToEndAsync();
+				System.Threading.Tasks.Task<string> error = command.StandardError.ReadToEndAsync();
+				bool exited = command.WaitForExit(30000);
+				if (!exited)
+				{
+					command.Kill();
+				}
+
+				Assert.True(exited);
+				Assert.Equal(3, command.ExitCode);
+				Assert.Contains("done", output.Result);
+				Assert.Equal(300000, error.Result.Trim().Length);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		/// <summary>
 		/// Starts a program of bin/ under Mono with no display, so that Reflector.exe fails.
 		/// </summary>
