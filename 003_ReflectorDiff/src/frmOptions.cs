@@ -45,10 +45,14 @@ namespace Reflector.Diff
 			
 			this.chkDocumentation.Checked = bool.Parse(_configuration.GetProperty("Documentation", bool.FalseString)); 
 			this.chkResolveFramework.Checked = bool.Parse(_configuration.GetProperty("ResolveFramework", bool.TrueString));			
+			// An unticked box raises no CheckedChanged, so the versions are enabled to match here.
+			this.chkResolveFramework_CheckedChanged(this, EventArgs.Empty);
 			this.udMatches.Value = int.Parse(_configuration.GetProperty("MaxMatches", "20"));
 			// Setting Value to 20, the designer value, raises no ValueChanged, so this call is
-			// what ticks Store. A stored 0 leaves Store unticked.
+			// what ticks Store. A stored 0 leaves Store unticked, again with no CheckedChanged, so the
+			// next call disables the matches to match.
 			this.udMatches_ValueChanged(this, EventArgs.Empty);
+			this.chkStoreMatches_CheckedChanged(this, EventArgs.Empty);
 			// Any stored value other than "CurrentNode" selects the recursive export.
 			this.optExportCurrent.Checked = _configuration.GetProperty("ExportDepth", "CurrentNode") == "CurrentNode";
 			this.optExportRecurse.Checked = !this.optExportCurrent.Checked;
