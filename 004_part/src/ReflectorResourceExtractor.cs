@@ -44,10 +44,16 @@ public class ReflectorResourceExtractor : IPackage
         // StartsWith test meant for "C:\out".
         string basePrefix   = basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? basePath : basePath + Path.DirectorySeparatorChar;
         
-        // Iterating as IEmbeddedResource casts each item, so any resource of another kind throws
-        // here rather than being skipped.
-        foreach( IEmbeddedResource resource in ((IAssembly)(object)assemblyBrowser.ActiveItem).Resources)
+        // Only embedded resources hold bytes to write; resources of another kind, such as linked
+        // files, are skipped, uncounted.
+        foreach( IResource item in ((IAssembly)(object)assemblyBrowser.ActiveItem).Resources)
         {
+          IEmbeddedResource resource = item as IEmbeddedResource;
+          if(resource == null)
+          {
+            continue;
+          }
+
           // Resource names come from the assembly and may hold ".." or rooted paths; after
           // normalizing, anything that lands outside the chosen folder is skipped, uncounted,
           // rather than written.
@@ -58,9 +64,10 @@ public class ReflectorResourceExtractor : IPackage
           }
 
           // File.Create overwrites an existing file of the same name without asking.
-          Stream s = File.Create(targetPath);
-          s.Write(resource.Value, 0, resource.Value.Length);
-          s.Close();
+          using(Stream s = File.Create(targetPath))
+          {
+            s.Write(resource.Value, 0, resource.Value.Length);
+          }
           // Counts only resources actually written, so the message excludes skipped ones.
           buffer++;
         }

@@ -31,7 +31,7 @@ namespace Reflector.Tests
 		}
 
 		[Fact]
-		public void ExtractWritesTheResourcesIntoTheChosenFolderAndSkipsNamesThatClimbOut()
+		public void ExtractWritesTheEmbeddedResourcesIntoTheChosenFolderAndSkipsNamesThatClimbOut()
 		{
 			string folder = NewFolder();
 			string target = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
@@ -41,6 +41,8 @@ namespace Reflector.Tests
 				{
 					IAssemblyManager manager = (IAssemblyManager) application.GetService(typeof(IAssemblyManager));
 					IAssembly assembly = manager.LoadFile(BuildAssembly(folder, "a.txt", "inside", ".." + Path.DirectorySeparatorChar + "climbs.txt", "outside"));
+					// A linked file resource holds no bytes and is passed over.
+					assembly.Resources.Insert(0, new Reflector.CodeModel.Memory.FileResource { Name = "linked.txt" });
 					new ReflectorResourceExtractor().Load(application);
 					((IAssemblyBrowser) application.GetService(typeof(IAssemblyBrowser))).ActiveItem = assembly;
 
