@@ -444,6 +444,11 @@ namespace Reflector
 			if (typeReference != null)
 			{
 				CodeModel.ITypeDeclaration declaration = typeReference.Resolve();
+				if (declaration == null)
+				{
+					return null;
+				}
+
 				CodeModel.IMethodDeclarationCollection methods = declaration.Methods;
 				for (int i = 0; i < methods.Count; i++)
 				{
@@ -669,11 +674,14 @@ namespace Reflector
 					if (typeDeclaration.BaseType != null)
 					{
 						CodeModel.ITypeDeclaration baseTypeDeclaration = typeDeclaration.BaseType.Resolve();
-						foreach (CodeModel.ITypeReference iface in baseTypeDeclaration.Interfaces)
+						if (baseTypeDeclaration != null)
 						{
-							if (interfaceList.Contains(iface))
+							foreach (CodeModel.ITypeReference iface in baseTypeDeclaration.Interfaces)
 							{
-								interfaceList.Remove(iface);
+								if (interfaceList.Contains(iface))
+								{
+									interfaceList.Remove(iface);
+								}
 							}
 						}
 					}
@@ -681,6 +689,11 @@ namespace Reflector
 					foreach (CodeModel.ITypeReference iface in typeDeclaration.Interfaces)
 					{
 						CodeModel.ITypeDeclaration ifaceDeclaration = iface.Resolve();
+						if (ifaceDeclaration == null)
+						{
+							continue;
+						}
+
 						foreach (CodeModel.ITypeReference iface2 in ifaceDeclaration.Interfaces)
 						{
 							if (interfaceList.Contains(iface2))

@@ -97,6 +97,39 @@ namespace Reflector.Tests
 			Assert.True(Array(int32, 0, 3).CompareTo(Array(int32, 0, 5)) < 0);
 		}
 
+		private static BlockStatement Block()
+		{
+			BlockStatement block = new BlockStatement();
+			((StatementCollection) block.Statements).Add(new ContinueStatement());
+			return block;
+		}
+
+		[Fact]
+		public void EqualNodesHashAlikeAndOptionalPartsMayBeMissing()
+		{
+			TypeReference int32 = Ref(NewAssembly("mscorlib"), "System", "Int32");
+			TypeReference isConst = Ref(NewAssembly("mscorlib"), "System", "IsConst");
+			ArrayInitializerExpression left = new ArrayInitializerExpression();
+			ArrayInitializerExpression right = new ArrayInitializerExpression();
+			left.Expressions.Add(new LiteralExpression { Value = 1 });
+			right.Expressions.Add(new LiteralExpression { Value = 1 });
+			OptionalModifier optional = new OptionalModifier { ElementType = int32, Modifier = isConst };
+
+			Assert.Contains(right, new System.Collections.Generic.HashSet<object> { left });
+			Assert.Contains(Block(), new System.Collections.Generic.HashSet<object> { Block() });
+			Assert.Contains(new OptionalModifier { ElementType = int32, Modifier = isConst }, new System.Collections.Generic.HashSet<object> { optional });
+
+			ConditionStatement noElse = new ConditionStatement { Condition = new LiteralExpression { Value = true }, Then = Block() };
+			Assert.True(noElse.Equals(new ConditionStatement { Condition = new LiteralExpression { Value = true }, Then = Block() }));
+			Assert.False(noElse.Equals(new ConditionStatement { Condition = new LiteralExpression { Value = true }, Then = Block(), Else = Block() }));
+
+			TryCatchFinallyStatement tryFinally = new TryCatchFinallyStatement { Try = Block(), Finally = Block() };
+			Assert.True(tryFinally.Equals(new TryCatchFinallyStatement { Try = Block(), Finally = Block() }));
+			Assert.False(tryFinally.Equals(new TryCatchFinallyStatement { Try = Block(), Fault = Block() }));
+			Assert.Contains("finally", tryFinally.ToString());
+			Assert.DoesNotContain("fault", tryFinally.ToString());
+		}
+
 		private class Manager : IAssemblyManager
 		{
 			private IAssemblyComparer comparer;

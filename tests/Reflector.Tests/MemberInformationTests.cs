@@ -116,6 +116,18 @@ namespace Reflector.Tests
 			Assert.Equal(new object[] { add, resize }, ToArray(information.GetMethods(null, new Settings { Sort = true })));
 		}
 
+		[Fact]
+		public void TypesFromAnAssemblyThatIsNotLoadedAreLeftUnresolved()
+		{
+			TypeDeclaration shape = Type(Corlib, "N", "Shape", TypeVisibility.Public);
+			shape.BaseType = CodeModelTests.Ref(Corlib, "Other", "Base");
+			TypeReference drawable = CodeModelTests.Ref(Corlib, "Other", "IDrawable");
+			shape.Interfaces.Add(drawable);
+
+			Assert.Equal(new object[] { drawable }, ToArray(new TypeInformation(shape).GetInterfaces(new Settings(), new Settings())));
+			Assert.Null(new TypeInformation(drawable).GetMethod("Draw"));
+		}
+
 		private static object[] ToArray(ICollection collection)
 		{
 			object[] items = new object[collection.Count];

@@ -318,7 +318,7 @@ namespace Reflector.CodeModel.Memory
 
 		public override int GetHashCode()
 		{
-			return this.Expressions.GetHashCode();
+			return this.Expressions.Count.GetHashCode();
 		}
 
 		public override string ToString()
@@ -1170,7 +1170,7 @@ namespace Reflector.CodeModel.Memory
 
 		public override int GetHashCode()
 		{
-			return this.Statements.GetHashCode();
+			return this.Statements.Count.GetHashCode();
 		}
 
 		public override string ToString()

@@ -54,11 +54,11 @@ namespace Reflector.CodeModel.Memory
             IConditionStatement conditionObj = obj as IConditionStatement;
             if (conditionObj != null)
             {
-                // Else is compared without a null guard. An if without an else part must still
-                // carry an Else block on this side to be compared.
+                // Two missing Else blocks count as equal, but a missing one against a present one
+                // does not.
                 if (!this.Condition.Equals(conditionObj.Condition)) return false;
                 if (!this.Then.Equals(conditionObj.Then)) return false;
-                if (!this.Else.Equals(conditionObj.Else)) return false;
+                if (!object.Equals(this.Else, conditionObj.Else)) return false;
                 return true;
             }
             return false;

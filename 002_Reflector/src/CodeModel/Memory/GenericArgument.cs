@@ -71,6 +71,9 @@ namespace Reflector.CodeModel.Memory
             {
                 IType left = this.Resolve();
                 IType right = argument.Resolve();
+                // Arguments that resolve to nothing sort first, and two such arguments sort alike.
+                if ((left == null) || (right == null))
+                    return (left == right) ? 0 : ((left == null) ? -1 : 1);
                 return left.CompareTo(right);
             }
 

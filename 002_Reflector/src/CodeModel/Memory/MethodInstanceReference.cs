@@ -115,14 +115,16 @@ namespace Reflector.CodeModel.Memory
 		public IMethodDeclaration Resolve()
 		{
 			// Rebuild when nothing has been built yet or when the collector has reclaimed the last
-			// result.
-			if ((this.resolvedMethod == null) || (!this.resolvedMethod.IsAlive))
+			// result. The result is held in a local from the check to the return, so a collection
+			// in between cannot take it.
+			IMethodDeclaration methodReference = (this.resolvedMethod != null) ? (IMethodDeclaration)this.resolvedMethod.Target : null;
+			if (methodReference == null)
 			{
 				IMethodDeclaration genericMethod = this.GenericMethod.Resolve();
 				// Nothing is cached on this path, so the next call tries to resolve again.
 				if (genericMethod == null)
 					return null;
-				IMethodDeclaration methodReference = new MethodInstanceDeclaration();
+				methodReference = new MethodInstanceDeclaration();
 				methodReference.GenericMethod = genericMethod;
 				methodReference.GenericArguments.AddRange(this.genericArguments);
 				ITypeReference declaringType = this.DeclaringType as ITypeReference;
@@ -134,7 +136,7 @@ namespace Reflector.CodeModel.Memory
 			}
 			// While the cached object stays alive, repeated calls return that same object; after
 			// it is collected, a new but equal one is built.
-			return (IMethodDeclaration)this.resolvedMethod.Target;
+			return methodReference;
 		}
 		#endregion
 

@@ -54,7 +54,7 @@ namespace Reflector.CodeModel.Memory
         #region GetHashCode
         public override int GetHashCode()
         {
-        	return base.GetHashCode();
+        	return this.elementType.GetHashCode();
         }
         #endregion
 

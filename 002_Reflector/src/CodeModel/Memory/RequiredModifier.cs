@@ -52,7 +52,7 @@ namespace Reflector.CodeModel.Memory
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return this.elementType.GetHashCode();
 		}
 
 		public override string ToString()

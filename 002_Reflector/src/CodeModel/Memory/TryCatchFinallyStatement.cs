@@ -68,8 +68,8 @@ namespace Reflector.CodeModel.Memory
 			if (cfstatement != null)
 			{
 				if (!this.Try.Equals(cfstatement.Try)) return false;
-				if (!this.Finally.Equals(cfstatement.Finally)) return false;
-				if (!this.Fault.Equals(cfstatement.Fault)) return false;
+				if (!object.Equals(this.Finally, cfstatement.Finally)) return false;
+				if (!object.Equals(this.Fault, cfstatement.Fault)) return false;
 				// Catch clauses are compared pairwise in order, so the same clauses in a different
 				// order make the statements unequal.
 				if (this.CatchClauses.Count != cfstatement.CatchClauses.Count) return false;
@@ -99,22 +99,24 @@ namespace Reflector.CodeModel.Memory
 				{
 					writer.Write("catch (");
 					writer.Write(catchClause.Variable.ToString());
+					writer.Write(")");
 					writer.WriteLine();
 					writer.Write(catchClause.Body.ToString());
 				}
-				if (this.Fault.Statements.Count > 0)
+				if ((this.Fault != null) && (this.Fault.Statements.Count > 0))
 				{
 					writer.Write("fault");
 					writer.WriteLine();
 					writer.Write(this.Fault.ToString());
 				}
 				// Finally is written when it has statements, or when there are no catch clauses
-				// and no fault, so a bare try always gets a closing handler in the text.
-				if ((this.Finally.Statements.Count > 0) || ((this.Fault.Statements.Count == 0) && (this.CatchClauses.Count == 0)))
+				// and no fault, so a bare try always gets a closing handler in the text; a missing
+				// Finally block then writes nothing after the keyword.
+				if (((this.Finally != null) && (this.Finally.Statements.Count > 0)) || (((this.Fault == null) || (this.Fault.Statements.Count == 0)) && (this.CatchClauses.Count == 0)))
 				{
 					writer.Write("finally");
 					writer.WriteLine();
-					writer.Write(this.Finally.ToString());
+					writer.Write(this.Finally);
 				}
 
 				return writer.ToString();

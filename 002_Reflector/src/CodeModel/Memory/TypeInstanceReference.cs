@@ -64,16 +64,19 @@ namespace Reflector.CodeModel.Memory
 		/// when the generic type does not resolve.
 		/// </summary>
 		public ITypeDeclaration Resolve() {
-			if ((this.reference == null) || !this.reference.IsAlive) {
+			// The declaration is held in a local from the check to the return, so a collection in
+			// between cannot take it.
+			ITypeDeclaration reference = (this.reference != null) ? (ITypeDeclaration) this.reference.Target : null;
+			if (reference == null) {
 				ITypeDeclaration type = this.GenericType.Resolve();
 				if (type == null)
 					return null;
-				ITypeDeclaration reference = new TypeInstanceDeclaration();
+				reference = new TypeInstanceDeclaration();
 				reference.GenericType = type;
 				reference.GenericArguments.AddRange(this.GenericArguments);
 				this.reference = new WeakReference(reference);
 			}
-			return (ITypeDeclaration) this.reference.Target;
+			return reference;
 		}
 
 		/// <summary>
