@@ -73,7 +73,7 @@ namespace Reflector.Tests
 			}
 		}
 
-		private static string NewFolder()
+		internal static string NewFolder()
 		{
 			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
 		}

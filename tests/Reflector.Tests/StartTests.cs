@@ -39,7 +39,7 @@ namespace Reflector.Tests
 		[Fact]
 		public void ReflectorCmdRelaysAToolThatFillsTheErrorPipeBeforeItsOutput()
 		{
-			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+			string folder = ResourceExtractorTests.NewFolder();
 			try
 			{
 				File.Copy(Path.Combine(BinFolder, "ReflectorCmd.exe"), Path.Combine(folder, "ReflectorCmd.exe"));
@@ -68,7 +68,7 @@ namespace Reflector.Tests
 		}
 
 		/// <summary>
-		/// Starts a program of bin/ under Mono with no display, so that Reflector.exe fails.
+		/// Starts a program of bin/ (or one at a full path) under Mono with no display, so that Reflector.exe fails.
 		/// </summary>
 		private static Process Start(string program, string arguments)
 		{
