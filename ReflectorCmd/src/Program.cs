@@ -41,9 +41,9 @@ namespace ReflectorCmd
 			reflector.StartInfo.RedirectStandardInput = true;
 			reflector.StartInfo.CreateNoWindow = true;
 
-			string reflectorPath = Assembly.GetAssembly(typeof(Program)).Location;
+			string programPath = Assembly.GetAssembly(typeof(Program)).Location;
 			// The tool is looked up beside this assembly, not in the current directory.
-			reflector.StartInfo.FileName = Path.Combine(Path.GetDirectoryName(reflectorPath), "Reflector.exe");
+			reflector.StartInfo.FileName = Path.Combine(Path.GetDirectoryName(programPath), "Reflector.exe");
 			reflector.StartInfo.Arguments = ConcatenateArguments(args);
 
 			reflector.Start();
