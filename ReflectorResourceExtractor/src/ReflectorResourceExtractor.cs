@@ -37,16 +37,15 @@ public class ReflectorResourceExtractor : IPackage
     
       if(folder.ShowDialog() == DialogResult.OK)
       {
-        string selectedPath = folder.SelectedPath;
-        int    buffer       = 0;
-        string basePath     = Path.GetFullPath(selectedPath);
+        int    count        = 0;
+        string basePath     = Path.GetFullPath(folder.SelectedPath);
         // The prefix ends in a separator so a sibling such as "C:\out2" does not pass the
         // StartsWith test meant for "C:\out".
         string basePrefix   = basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? basePath : basePath + Path.DirectorySeparatorChar;
         
         // Only embedded resources hold bytes to write; resources of another kind, such as linked
         // files, are skipped, uncounted.
-        foreach( IResource item in ((IAssembly)(object)assemblyBrowser.ActiveItem).Resources)
+        foreach( IResource item in ((IAssembly)assemblyBrowser.ActiveItem).Resources)
         {
           IEmbeddedResource resource = item as IEmbeddedResource;
           if(resource == null)
@@ -69,10 +68,10 @@ public class ReflectorResourceExtractor : IPackage
             s.Write(resource.Value, 0, resource.Value.Length);
           }
           // Counts only resources actually written, so the message excludes skipped ones.
-          buffer++;
+          count++;
         }
 
-        MessageBox.Show("Successfully extracted " + buffer.ToString() + " embedded resources from " + ((IAssemblyReference)(IAssembly)(object)assemblyBrowser.ActiveItem).Name);
+        MessageBox.Show("Successfully extracted " + count.ToString() + " embedded resources from " + ((IAssembly)assemblyBrowser.ActiveItem).Name);
       }
     }
     else
