@@ -9,17 +9,17 @@ namespace Reflector.CodeModel.Memory
     public class ForStatement : Statement, IForStatement
     {
         #region Members
-        private IStatement firstHalf;
+        private IStatement initializer;
         private IExpression condition;
-        private IStatement secondHalf;
+        private IStatement increment;
         private IBlockStatement body;
         #endregion
 
         #region IForStatement Members
         public IStatement Initializer
         {
-            get { return this.firstHalf; }
-            set { this.firstHalf = value; }
+            get { return this.initializer; }
+            set { this.initializer = value; }
         }
 
         public IExpression Condition
@@ -30,8 +30,8 @@ namespace Reflector.CodeModel.Memory
 
         public IStatement Increment
         {
-            get { return this.secondHalf; }
-            set { this.secondHalf = value; }
+            get { return this.increment; }
+            set { this.increment = value; }
         }
 
         public IBlockStatement Body
