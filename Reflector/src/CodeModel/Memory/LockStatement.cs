@@ -7,7 +7,7 @@ namespace Reflector.CodeModel.Memory
     {
         #region Members
         private IExpression expression;
-        private IBlockStatement statement;
+        private IBlockStatement body;
         #endregion
 
         #region ILockStatement Members
@@ -19,8 +19,8 @@ namespace Reflector.CodeModel.Memory
 
         public IBlockStatement Body
         {
-            get { return this.statement; }
-            set { this.statement = value; }
+            get { return this.body; }
+            set { this.body = value; }
         }
         #endregion
 
