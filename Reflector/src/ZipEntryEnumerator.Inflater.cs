@@ -37,7 +37,7 @@ internal partial class ZipEntryEnumerator
                 /// <summary>
                 /// Raw deflate has no preset dictionary, so the inflater never waits for one.
                 /// </summary>
-                public bool ᐄ()
+                public bool IsNeedingDictionary()
                 {
                         return false;
                 }
@@ -45,7 +45,7 @@ internal partial class ZipEntryEnumerator
                 /// <summary>
                 /// True once the last block is decoded and every byte of it was copied out.
                 /// </summary>
-                public bool ᐅ()
+                public bool IsFinished()
                 {
                         return (this.x == 11) && (this.windowFilled == 0);
                 }

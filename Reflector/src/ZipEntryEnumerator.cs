@@ -159,12 +159,12 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                                                 break;
                                         }
 
-                                        // ᐄ and ᐅ are inflater state checks: the first is treated
-                                        // as an error, the second as the end of the stream.
-                                        if (inflater.ᐄ())
+                                        // A needed dictionary is treated as an error, and a finished
+                                        // inflater as the end of the stream.
+                                        if (inflater.IsNeedingDictionary())
                                                 throw new InvalidOperationException();
 
-                                        if (inflater.ᐅ())
+                                        if (inflater.IsFinished())
                                         {
                                                 length = 0;
                                                 break;
@@ -185,7 +185,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
 
                                 if (length <= 0)
                                 {
-                                        if (!inflater.ᐅ())
+                                        if (!inflater.IsFinished())
                                                 throw new InvalidOperationException();
 
                                         // Rewind the stream by the input the inflater did not use,
@@ -326,7 +326,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                         // A zero-length call still advances decoding without copying anything out.
                         if (count == 0)
                         {
-                                if (!this.ᐅ())
+                                if (!this.IsFinished())
                                         this.ii();
 
                                 return 0;
