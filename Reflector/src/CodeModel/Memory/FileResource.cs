@@ -22,10 +22,10 @@ namespace Reflector.CodeModel.Memory
 		/// </summary>
 		public ResourceVisibility Visibility {
 			get {
-				return ( m_attr );
+				return ( m_visibility );
 			}
 			set {
-				m_attr = value;
+				m_visibility = value;
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace Reflector.CodeModel.Memory
 		}
 
 		private IModule m_module;
-		private ResourceVisibility m_attr;
+		private ResourceVisibility m_visibility;
 		private string m_name;
 		private string m_location;
 		private int m_offset;
