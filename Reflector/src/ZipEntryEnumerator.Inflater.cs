@@ -11,7 +11,7 @@ internal partial class ZipEntryEnumerator
                 /// means the last block is done. Modes below 2 belong to zlib headers, which
                 /// raw deflate entries do not have.
                 /// </summary>
-                private int x;
+                private int mode;
 
                 /// <summary>
                 /// The fixed codes of RFC 1951, 3.2.6: literals 0 to 143 take 8 bits, 144 to 255
@@ -47,7 +47,7 @@ internal partial class ZipEntryEnumerator
                 /// </summary>
                 public bool IsFinished()
                 {
-                        return (this.x == 11) && (this.windowFilled == 0);
+                        return (this.mode == 11) && (this.windowFilled == 0);
                 }
 
                 /// <summary>
@@ -57,7 +57,7 @@ internal partial class ZipEntryEnumerator
                 /// </summary>
                 private bool ii()
                 {
-                        switch (this.x)
+                        switch (this.mode)
                         {
                                 case 2:
                                         // BFINAL, then BTYPE: 0 stored, 1 fixed, 2 dynamic.
@@ -71,18 +71,18 @@ internal partial class ZipEntryEnumerator
                                         {
                                                 case 0:
                                                         this.input.SkipToByteBoundary();
-                                                        this.x = 3;
+                                                        this.mode = 3;
                                                         break;
 
                                                 case 1:
                                                         this.literalLengthTree = FixedLiteralLengthTree;
                                                         this.distanceTree = FixedDistanceTree;
-                                                        this.x = 7;
+                                                        this.mode = 7;
                                                         break;
 
                                                 case 2:
                                                         this.dynHeader = new InflaterDynHeader();
-                                                        this.x = 6;
+                                                        this.mode = 6;
                                                         break;
 
                                                 default:
@@ -97,7 +97,7 @@ internal partial class ZipEntryEnumerator
                                                 return false;
 
                                         this.input.DropBits(16);
-                                        this.x = 4;
+                                        this.mode = 4;
                                         return true;
 
                                 case 4:
@@ -110,14 +110,14 @@ internal partial class ZipEntryEnumerator
                                         if (complement != (this.storedLength ^ 0xffff))
                                                 throw new InvalidOperationException();
 
-                                        this.x = 5;
+                                        this.mode = 5;
                                         return true;
 
                                 case 5:
                                         this.storedLength -= this.CopyStored(this.input, this.storedLength);
                                         if (this.storedLength == 0)
                                         {
-                                                this.x = this.isLastBlock ? 11 : 2;
+                                                this.mode = this.isLastBlock ? 11 : 2;
                                                 return true;
                                         }
 
@@ -131,7 +131,7 @@ internal partial class ZipEntryEnumerator
                                         this.literalLengthTree = this.dynHeader.LiteralLengthTree;
                                         this.distanceTree = this.dynHeader.DistanceTree;
                                         this.dynHeader = null;
-                                        this.x = 7;
+                                        this.mode = 7;
                                         return true;
 
                                 case 11:
@@ -149,7 +149,7 @@ internal partial class ZipEntryEnumerator
                 {
                         while (WindowSize - this.windowFilled >= 258)
                         {
-                                if (this.x == 7)
+                                if (this.mode == 7)
                                 {
                                         int symbol = this.literalLengthTree.GetSymbol(this.input);
                                         if (symbol < 0)
@@ -165,7 +165,7 @@ internal partial class ZipEntryEnumerator
 
                                         if (symbol == 256)
                                         {
-                                                this.x = this.isLastBlock ? 11 : 2;
+                                                this.mode = this.isLastBlock ? 11 : 2;
                                                 return true;
                                         }
 
@@ -177,10 +177,10 @@ internal partial class ZipEntryEnumerator
 
                                         this.repeatLength = LengthBase[symbol];
                                         this.neededBits = LengthExtraBits[symbol];
-                                        this.x = 8;
+                                        this.mode = 8;
                                 }
 
-                                if (this.x == 8)
+                                if (this.mode == 8)
                                 {
                                         if (this.neededBits > 0)
                                         {
@@ -192,10 +192,10 @@ internal partial class ZipEntryEnumerator
                                                 this.repeatLength += extra;
                                         }
 
-                                        this.x = 9;
+                                        this.mode = 9;
                                 }
 
-                                if (this.x == 9)
+                                if (this.mode == 9)
                                 {
                                         int symbol = this.distanceTree.GetSymbol(this.input);
                                         if (symbol < 0)
@@ -206,10 +206,10 @@ internal partial class ZipEntryEnumerator
 
                                         this.repeatDistance = DistanceBase[symbol];
                                         this.neededBits = DistanceExtraBits[symbol];
-                                        this.x = 10;
+                                        this.mode = 10;
                                 }
 
-                                if (this.x == 10)
+                                if (this.mode == 10)
                                 {
                                         if (this.neededBits > 0)
                                         {
@@ -222,7 +222,7 @@ internal partial class ZipEntryEnumerator
                                         }
 
                                         this.Repeat(this.repeatLength, this.repeatDistance);
-                                        this.x = 7;
+                                        this.mode = 7;
                                 }
                         }
 

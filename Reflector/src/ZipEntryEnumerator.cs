@@ -301,7 +301,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                         this.windowEnd = 0;
                         this.windowFilled = 0;
                         this.input = new StreamManipulator();
-                        this.x = 2;
+                        this.mode = 2;
                 }
 
                 /// <summary>
