@@ -46,13 +46,13 @@ namespace Reflector.CodeModel.Memory
 		{
 			if ( this == obj )
 				return true;
-			IEventReferenceExpression target = obj as IEventReferenceExpression;
-			if ( target != null ) {
+			IEventReferenceExpression other = obj as IEventReferenceExpression;
+			if ( other != null ) {
 				// Event and Target are dereferenced without checks, so both must be set on this
 				// instance before comparing.
-				if ( !Event.Equals ( target.Event ) )
+				if ( !Event.Equals ( other.Event ) )
 					return false;
-				if ( !Target.Equals ( target.Target ) )
+				if ( !Target.Equals ( other.Target ) )
 					return false;
 				return true;
 			}

@@ -44,9 +44,9 @@ namespace Reflector.CodeModel.Memory
 		{
 			if ( this == obj )
 				return ( true );
-			IFieldReferenceExpression target = obj as IFieldReferenceExpression;
+			IFieldReferenceExpression other = obj as IFieldReferenceExpression;
 			// Field and Target must be set on this instance. && stops at the first mismatch.
-			return ( target != null && Field.Equals ( target.Field ) && Target.Equals ( target.Target ) );
+			return ( other != null && Field.Equals ( other.Field ) && Target.Equals ( other.Target ) );
 		}
 
 		/// <summary>
