@@ -55,7 +55,7 @@ internal partial class ZipEntryEnumerator
                 /// the last block is done; a Huffman block stops early when the window has no room
                 /// for a longest run, so the caller copies output out first.
                 /// </summary>
-                private bool ii()
+                private bool Decode()
                 {
                         switch (this.mode)
                         {

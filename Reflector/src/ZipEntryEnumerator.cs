@@ -327,7 +327,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                         if (count == 0)
                         {
                                 if (!this.IsFinished())
-                                        this.ii();
+                                        this.Decode();
 
                                 return 0;
                         }
@@ -343,7 +343,7 @@ internal partial class ZipEntryEnumerator : IEnumerator, IDisposable
                                 if (count == 0)
                                         return bytesCopied;
                         }
-                        while (this.ii() || (this.windowFilled > 0));
+                        while (this.Decode() || (this.windowFilled > 0));
 
                         return bytesCopied;
                 }
