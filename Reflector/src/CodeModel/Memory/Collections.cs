@@ -1192,11 +1192,11 @@ namespace Reflector.CodeModel.Memory
 					{
 						// Each line of a nested statement's text gets one more tab, so indentation
 						// deepens with each level of nesting.
-						using(System.IO.StringReader values = new System.IO.StringReader(statement.ToString()))
+						using(System.IO.StringReader reader = new System.IO.StringReader(statement.ToString()))
 						{
-							while(values.Peek() != -1)
+							while(reader.Peek() != -1)
 							{
-								writer.WriteLine("\t" + values.ReadLine());
+								writer.WriteLine("\t" + reader.ReadLine());
 							}
 						}
 					}
