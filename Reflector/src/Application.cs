@@ -28,7 +28,7 @@ namespace Reflector
 			{
 				// Registered before loading, so later requests for the package assembly by name
 				// resolve to the one loaded here.
-				AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(this.OnApplicationResolveAssemlby);
+				AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(this.OnApplicationResolveAssembly);
 				Stream stream = this.assembly.GetManifestResourceStream("Reflector.ApplicationResources.bin");
 				if (stream != null)
 				{
@@ -79,7 +79,7 @@ namespace Reflector
 			}
 		}
 
-		private Assembly OnApplicationResolveAssemlby(object sender, ResolveEventArgs args)
+		private Assembly OnApplicationResolveAssembly(object sender, ResolveEventArgs args)
 		{
 			// Prefix match accepts any version, culture or key token of the full name.
 			if (args.Name.StartsWith("Reflector.ApplicationResources"))
