@@ -8,10 +8,10 @@ namespace Reflector.CodeModel.Memory
 		public override bool Equals(object obj)
 		{
 			if (this == obj) return true;
-			IDefaultConstructorConstraint type = obj as IDefaultConstructorConstraint;
+			IDefaultConstructorConstraint constraint = obj as IDefaultConstructorConstraint;
 			// Any default constructor constraint equals any other, so every instance shares the
 			// same constant hash code.
-			if (type != null) return true;
+			if (constraint != null) return true;
 			return false;
 		}
 
