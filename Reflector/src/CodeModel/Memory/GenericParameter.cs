@@ -149,8 +149,7 @@ namespace Reflector.CodeModel.Memory
             IGenericParameter parameter = obj as IGenericParameter;
             if (parameter != null)
             {
-                int result = this.Name.CompareTo(parameter.Name);
-                return (result != 0) ? result : 0;
+                return this.Name.CompareTo(parameter.Name);
             }
 
             return -1;
