@@ -10,26 +10,26 @@ namespace Reflector.CodeModel.Memory
     /// </summary>
     public class CatchClauseCollection : ICatchClauseCollection
     {
-        private ICatchClause[] m_value = new ICatchClause[0];
+        private ICatchClause[] m_items = new ICatchClause[0];
 
         public IEnumerator GetEnumerator()
         {
-            return m_value.GetEnumerator();
+            return m_items.GetEnumerator();
         }
 
         public int Count
         {
-            get { return m_value.Length; }
+            get { return m_items.Length; }
         }
 
         public void CopyTo(Array array, int index)
         {
-            Array.Copy(m_value, 0, array, index, m_value.Length);
+            Array.Copy(m_items, 0, array, index, m_items.Length);
         }
 
         public void CopyTo(ICatchClause[] array, int index)
         {
-            Array.Copy(m_value, 0, array, index, m_value.Length);
+            Array.Copy(m_items, 0, array, index, m_items.Length);
         }
 
         /// <summary>
@@ -47,27 +47,27 @@ namespace Reflector.CodeModel.Memory
 
         public void Clear()
         {
-            m_value = new ICatchClause[0];
+            m_items = new ICatchClause[0];
         }
 
         public void Add(ICatchClause value)
         {
-            int length = m_value.Length;
+            int length = m_items.Length;
             ICatchClause[] newArray = new ICatchClause[length + 1];
-            Array.Copy(m_value, 0, newArray, 0, length);
+            Array.Copy(m_items, 0, newArray, 0, length);
             newArray[length] = value;
-            m_value = newArray;
+            m_items = newArray;
         }
 
         public void AddRange(ICollection value)
         {
-            int length = m_value.Length;
+            int length = m_items.Length;
             // Every item in value must be an ICatchClause to fit the typed array. An empty value
             // still swaps in a new array with the same contents.
             ICatchClause[] newArray = new ICatchClause[length + value.Count];
-            Array.Copy(m_value, 0, newArray, 0, length);
+            Array.Copy(m_items, 0, newArray, 0, length);
             value.CopyTo(newArray, length);
-            m_value = newArray;
+            m_items = newArray;
         }
 
 
@@ -75,7 +75,7 @@ namespace Reflector.CodeModel.Memory
         {
             // Array.IndexOf matches by Equals, so the first clause that is equal by value is
             // removed, not necessarily the same instance.
-            int index = Array.IndexOf(m_value, value, 0, m_value.Length);
+            int index = Array.IndexOf(m_items, value, 0, m_items.Length);
             if (index >= 0)
             {
                 this.RemoveAt(index);
@@ -86,43 +86,43 @@ namespace Reflector.CodeModel.Memory
         {
             // index must lie in 0..Count-1. On an empty collection the new length is -1 and the
             // allocation throws.
-            ICatchClause[] newArray = new ICatchClause[m_value.Length - 1];
-            Array.Copy(m_value, 0, newArray, 0, index);
-            Array.Copy(m_value, index + 1, newArray, index, m_value.Length - index - 1);
-            m_value = newArray;
+            ICatchClause[] newArray = new ICatchClause[m_items.Length - 1];
+            Array.Copy(m_items, 0, newArray, 0, index);
+            Array.Copy(m_items, index + 1, newArray, index, m_items.Length - index - 1);
+            m_items = newArray;
         }
 
         public void Insert(int index, ICatchClause value)
         {
             // index may equal Count, which appends. The guards skip zero-length copies at either
             // end. For example, index 0 with three items copies all three into slots 1..3.
-            ICatchClause[] newArray = new ICatchClause[m_value.Length + 1];
+            ICatchClause[] newArray = new ICatchClause[m_items.Length + 1];
             if (index > 0)
             {
-                Array.Copy(m_value, 0, newArray, 0, index);
+                Array.Copy(m_items, 0, newArray, 0, index);
             }
             newArray[index] = value;
-            if (m_value.Length - index > 0)
+            if (m_items.Length - index > 0)
             {
-                Array.Copy(m_value, index, newArray, index + 1, m_value.Length - index);
+                Array.Copy(m_items, index, newArray, index + 1, m_items.Length - index);
             }
-            m_value = newArray;
+            m_items = newArray;
         }
 
         public bool Contains(ICatchClause value)
         {
-            return !(Array.IndexOf(m_value, value, 0, m_value.Length) == -1);
+            return !(Array.IndexOf(m_items, value, 0, m_items.Length) == -1);
         }
 
         public int IndexOf(ICatchClause value)
         {
-            return Array.IndexOf(m_value, value, 0, m_value.Length);
+            return Array.IndexOf(m_items, value, 0, m_items.Length);
         }
         
         public ICatchClause this[int index]
         {
-            get	{ return m_value[index]; }
-            set { m_value[index] = value; }
+            get	{ return m_items[index]; }
+            set { m_items[index] = value; }
         }
     }
 }
