@@ -354,20 +354,20 @@ namespace Reflector
 		/// </summary>
 		private bool IsType(CodeModel.IType type, string namespaceToCheck, string typeToCheck)
 		{
-			CodeModel.ITypeReference reference1 = type as CodeModel.ITypeReference;
-			if (reference1 != null)
+			CodeModel.ITypeReference reference = type as CodeModel.ITypeReference;
+			if (reference != null)
 			{
-				return (reference1.Name == typeToCheck) && (reference1.Namespace == namespaceToCheck);
+				return (reference.Name == typeToCheck) && (reference.Namespace == namespaceToCheck);
 			}
 
-			CodeModel.IRequiredModifier modifier1 = type as CodeModel.IRequiredModifier;
-			if (modifier1 != null)
+			CodeModel.IRequiredModifier requiredModifier = type as CodeModel.IRequiredModifier;
+			if (requiredModifier != null)
 			{
-				return this.IsType(modifier1.ElementType, namespaceToCheck, typeToCheck);
+				return this.IsType(requiredModifier.ElementType, namespaceToCheck, typeToCheck);
 			}
 
-			CodeModel.IOptionalModifier modifier2 = type as CodeModel.IOptionalModifier;
-			return (modifier2 != null) && this.IsType(modifier2.ElementType, namespaceToCheck, typeToCheck);
+			CodeModel.IOptionalModifier optionalModifier = type as CodeModel.IOptionalModifier;
+			return (optionalModifier != null) && this.IsType(optionalModifier.ElementType, namespaceToCheck, typeToCheck);
 		}
 
 		/// <summary>
