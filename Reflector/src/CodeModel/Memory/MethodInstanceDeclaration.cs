@@ -56,7 +56,7 @@ namespace Reflector.CodeModel.Memory
 				// Runs only after the shared signature rule passes. Arguments are then compared
 				// position by position, up to this instance's argument count.
 				for (int i = 0; i < this.GenericArguments.Count; i++)
-					if (!this.GenericArguments[i].Equals(((IGenericArgumentProvider)that).GenericArguments[i]))
+					if (!this.GenericArguments[i].Equals(that.GenericArguments[i]))
 						return false;
 				return true;
 			}

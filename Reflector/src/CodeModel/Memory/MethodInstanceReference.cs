@@ -148,7 +148,7 @@ namespace Reflector.CodeModel.Memory
 				if (!CodeModelComparison.AreEqual(this, that))
 					return false;
 				for (int i = 0; i < this.GenericArguments.Count; i++)
-					if (!this.GenericArguments[i].Equals(((IGenericArgumentProvider)that).GenericArguments[i]))
+					if (!this.GenericArguments[i].Equals(that.GenericArguments[i]))
 						return false;
 				return true;
 			}
