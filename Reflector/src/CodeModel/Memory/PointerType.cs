@@ -4,12 +4,12 @@ namespace Reflector.CodeModel.Memory
 {
     public class PointerType : IPointerType
     {
-        #region CollectionElementType
-        private IType collectionElementType;
+        #region ElementType
+        private IType elementType;
         public IType ElementType
         {
-            get { return this.collectionElementType; }
-            set { if (this.collectionElementType != value) { this.collectionElementType = value; } }
+            get { return this.elementType; }
+            set { if (this.elementType != value) { this.elementType = value; } }
         }
         #endregion
 
@@ -23,7 +23,7 @@ namespace Reflector.CodeModel.Memory
             IPointerType other = obj as IPointerType;
             if (other != null)
             {
-                return this.collectionElementType.CompareTo(other.ElementType);
+                return this.elementType.CompareTo(other.ElementType);
             }
             return -1;
         }
@@ -43,7 +43,7 @@ namespace Reflector.CodeModel.Memory
         /// </summary>
         public override int GetHashCode()
         {
-            return this.collectionElementType.GetHashCode();
+            return this.elementType.GetHashCode();
         }
         #endregion
 
@@ -51,7 +51,7 @@ namespace Reflector.CodeModel.Memory
         public override string ToString()
         {
             // Adds one star per level, so a pointer to a pointer to int prints as "int**".
-            return this.collectionElementType + "*";
+            return this.elementType + "*";
         }
         #endregion
     }

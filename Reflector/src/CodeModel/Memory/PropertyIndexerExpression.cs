@@ -20,14 +20,14 @@ namespace Reflector.CodeModel.Memory
         #endregion
 
         #region Indices
-        private IExpressionCollection collectionIndices;
+        private IExpressionCollection indices;
         public IExpressionCollection Indices
         {
             get
             {
-                if (this.collectionIndices == null)
-                    this.collectionIndices = new ExpressionCollection();
-                return this.collectionIndices;
+                if (this.indices == null)
+                    this.indices = new ExpressionCollection();
+                return this.indices;
             }
         }
         #endregion
