@@ -34,11 +34,11 @@ namespace Reflector.CodeModel.Memory
         #endregion
 
         #region Type
-        private IType typeReference;
+        private IType propertyType;
         public IType PropertyType
         {
-            get { return this.typeReference; }
-            set { this.typeReference = value; }
+            get { return this.propertyType; }
+            set { this.propertyType = value; }
         }
         #endregion
 
@@ -77,11 +77,11 @@ namespace Reflector.CodeModel.Memory
         #endregion
 
         #region InitialValue
-        private IExpression propertyValue;
+        private IExpression initializer;
         public IExpression Initializer
         {
-            get { return this.propertyValue; }
-            set { this.propertyValue = value; }
+            get { return this.initializer; }
+            set { this.initializer = value; }
         }
         #endregion
 
@@ -90,23 +90,23 @@ namespace Reflector.CodeModel.Memory
         /// Flag word shared by SpecialName (bit 512, 0x200) and RuntimeSpecialName (bit 1024,
         /// 0x400).
         /// </summary>
-        private ushort properties;
+        private ushort flags;
         public bool SpecialName
         {
-            get { return ((this.properties & 512) != 0); }
+            get { return ((this.flags & 512) != 0); }
             // Only this bit is cleared before the new value is or-ed in, so the other flag
-            // survives. Example: with properties at 1536, setting SpecialName to false gives 1024.
-            set { this.properties = (ushort)((this.properties & ~512) | (value ? 512 : 0)); }
+            // survives. Example: with flags at 1536, setting SpecialName to false gives 1024.
+            set { this.flags = (ushort)((this.flags & ~512) | (value ? 512 : 0)); }
         }
         #endregion
 
         #region RuntimeSpecialName
         public bool RuntimeSpecialName
         {
-            get { return ((this.properties & 1024) != 0); }
+            get { return ((this.flags & 1024) != 0); }
             // Same pattern for bit 1024. Starting from 512, setting RuntimeSpecialName to true
             // gives 1536.
-            set { this.properties = (ushort)((this.properties & ~1024) | (value ? 1024 : 0)); }
+            set { this.flags = (ushort)((this.flags & ~1024) | (value ? 1024 : 0)); }
         }
         #endregion
 
