@@ -68,10 +68,10 @@ namespace Reflector.CodeModel.Memory
 		}
 		public void Remove(IMethodReference value)
 		{
-			int sourceIndex = Array.IndexOf(this.items, value, 0, this.items.Length);
-			if (sourceIndex >= 0)
+			int index = Array.IndexOf(this.items, value, 0, this.items.Length);
+			if (index >= 0)
 			{
-				this.RemoveAt(sourceIndex);
+				this.RemoveAt(index);
 			}
 		}
 		/// <summary>
