@@ -117,26 +117,26 @@ namespace Reflector.CodeModel.Memory
 			// Rebuild when nothing has been built yet or when the collector has reclaimed the last
 			// result. The result is held in a local from the check to the return, so a collection
 			// in between cannot take it.
-			IMethodDeclaration methodReference = (this.resolvedMethod != null) ? (IMethodDeclaration)this.resolvedMethod.Target : null;
-			if (methodReference == null)
+			IMethodDeclaration declaration = (this.resolvedMethod != null) ? (IMethodDeclaration)this.resolvedMethod.Target : null;
+			if (declaration == null)
 			{
 				IMethodDeclaration genericMethod = this.GenericMethod.Resolve();
 				// Nothing is cached on this path, so the next call tries to resolve again.
 				if (genericMethod == null)
 					return null;
-				methodReference = new MethodInstanceDeclaration();
-				methodReference.GenericMethod = genericMethod;
-				methodReference.GenericArguments.AddRange(this.genericArguments);
+				declaration = new MethodInstanceDeclaration();
+				declaration.GenericMethod = genericMethod;
+				declaration.GenericArguments.AddRange(this.genericArguments);
 				ITypeReference declaringType = this.DeclaringType as ITypeReference;
 				// The declaring type is set only when it is a type reference; otherwise the built
 				// declaration has none.
 				if (declaringType != null)
-					methodReference.DeclaringType = declaringType.Resolve();
-				this.resolvedMethod = new WeakReference(methodReference);
+					declaration.DeclaringType = declaringType.Resolve();
+				this.resolvedMethod = new WeakReference(declaration);
 			}
 			// While the cached object stays alive, repeated calls return that same object; after
 			// it is collected, a new but equal one is built.
-			return methodReference;
+			return declaration;
 		}
 		#endregion
 

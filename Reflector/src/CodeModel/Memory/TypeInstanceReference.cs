@@ -66,17 +66,17 @@ namespace Reflector.CodeModel.Memory
 		public ITypeDeclaration Resolve() {
 			// The declaration is held in a local from the check to the return, so a collection in
 			// between cannot take it.
-			ITypeDeclaration reference = (this.reference != null) ? (ITypeDeclaration) this.reference.Target : null;
-			if (reference == null) {
+			ITypeDeclaration declaration = (this.reference != null) ? (ITypeDeclaration) this.reference.Target : null;
+			if (declaration == null) {
 				ITypeDeclaration type = this.GenericType.Resolve();
 				if (type == null)
 					return null;
-				reference = new TypeInstanceDeclaration();
-				reference.GenericType = type;
-				reference.GenericArguments.AddRange(this.GenericArguments);
-				this.reference = new WeakReference(reference);
+				declaration = new TypeInstanceDeclaration();
+				declaration.GenericType = type;
+				declaration.GenericArguments.AddRange(this.GenericArguments);
+				this.reference = new WeakReference(declaration);
 			}
-			return reference;
+			return declaration;
 		}
 
 		/// <summary>

@@ -14,10 +14,10 @@ namespace Reflector.CodeModel.Memory
 		/// </summary>
 		public ITypeDeclaration Resolve() {
 			if ((this.reference == null) || !this.reference.IsAlive) {
-				object reference = CodeModelComparison.ResolveType(this);
-				if (reference == null)
+				object declaration = CodeModelComparison.ResolveType(this);
+				if (declaration == null)
 					return null;
-				this.reference = new WeakReference(reference);
+				this.reference = new WeakReference(declaration);
 			}
 			return (ITypeDeclaration) this.reference.Target;
 		}
