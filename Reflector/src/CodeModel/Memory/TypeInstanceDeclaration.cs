@@ -106,8 +106,7 @@ namespace Reflector.CodeModel.Memory
           // Returns a new collection on every read. Adding to it never changes this instance.
           ITypeReferenceCollection result = new TypeReferenceCollection();
           for (int i = 0; i < interfaces.Count; i++) {
-            ITypeReference reference = (ITypeReference) GenericTypeResolver.Resolve(interfaces[i], this, null);
-            result.Add(reference);
+            result.Add((ITypeReference) GenericTypeResolver.Resolve(interfaces[i], this, null));
           }
           return result;
         }
@@ -145,8 +144,7 @@ namespace Reflector.CodeModel.Memory
             method.Attributes.AddRange( methods[i].Attributes );
             //generic params
             for (int j = 0; j < methods[i].GenericArguments.Count; j++) {
-              IType type = GenericTypeResolver.Resolve(methods[i].GenericArguments[j], this, null);
-              method.GenericArguments.Add( type );
+              method.GenericArguments.Add( GenericTypeResolver.Resolve(methods[i].GenericArguments[j], this, null) );
             }
             // parameters
             for (int j = 0; j < methods[i].Parameters.Count; j++) {
